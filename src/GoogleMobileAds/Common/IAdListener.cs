@@ -1,0 +1,23 @@
+using UnityEngine;
+
+namespace GoogleMobileAds.Common
+{
+    /// <summary>
+    /// Callbacks that report each stage of an ad's lifecycle, from loading to the user leaving the
+    /// app.
+    /// </summary>
+    internal interface IAdListener
+    {
+        void FireAdLoaded();
+
+        void FireAdFailedToLoad(string message);
+
+        void FireAdOpened();
+
+        void FireAdClosing();
+
+        void FireAdClosed();
+
+        void FireAdLeftApplication();
+    }
+}
