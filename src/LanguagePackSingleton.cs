@@ -22,7 +22,7 @@ public class LanguagePackSingleton : MonoBehaviour {
 	/// Returns null when no clip has that language and level name.
 	/// </summary>
 	public static AudioClip findClip(string lang, string scene){
-		if(instance == null){
+		if(!instance){
 			return null;
 		}
 		for(int i = 0; i < instance.clips.Length; i++){

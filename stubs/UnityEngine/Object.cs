@@ -56,7 +56,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+	public enum SendMessageOptions { DontRequireReceiver }
 
 	public class GameObject : Object
 	{
@@ -156,14 +156,12 @@ namespace UnityEngine
 		/// </summary>
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
-			bool received = false;
 			foreach (Component component in components.ToArray())
 			{
-				received |= !component.destroyed && component.receive(methodName, value);
-			}
-			if (!received && options == SendMessageOptions.RequireReceiver)
-			{
-				MonoBehaviour.print("SendMessage " + methodName + " has no receiver on " + name);
+				if (!component.destroyed)
+				{
+					component.receive(methodName, value);
+				}
 			}
 		}
 

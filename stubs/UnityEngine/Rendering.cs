@@ -64,7 +64,7 @@ namespace UnityEngine
 
 	public class Material
 	{
-		internal Dictionary<string, Color> colors = new Dictionary<string, Color>();
+		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
 
 		public void SetColor(string name, Color color)
 		{
@@ -88,14 +88,6 @@ namespace UnityEngine
 		public Material material
 		{
 			get { return own ?? (own = new Material()); }
-		}
-
-		internal override Component clone(GameObject owner)
-		{
-			Renderer copy = (Renderer)base.clone(owner);
-			copy.own = new Material();
-			copy.own.colors = new Dictionary<string, Color>(material.colors);
-			return copy;
 		}
 	}
 

@@ -58,11 +58,6 @@ namespace UnityEngine
 		{
 			return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 		}
-
-		public override string ToString()
-		{
-			return "(" + x + ", " + y + ", " + z + ")";
-		}
 	}
 
 	public struct Color
@@ -163,5 +158,5 @@ namespace UnityEngine
 		public int height;
 	}
 
-	public enum TextAnchor { UpperLeft, MiddleCenter }
+	public enum TextAnchor { MiddleCenter }
 }
