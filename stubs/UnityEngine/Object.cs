@@ -44,15 +44,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj)
 		{
-			GameObject gameObject = obj as GameObject;
-			if (gameObject != null)
-			{
-				gameObject.destroy();
-				return;
-			}
-			Component component = (Component)obj;
-			component.destroyed = true;
-			component.gameObject.components.Remove(component);
+			((GameObject)obj).destroy();
 		}
 	}
 
