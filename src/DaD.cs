@@ -364,14 +364,9 @@ public class DaD : MonoBehaviour
 		    					newact.animatorValue = act.animatorValue;
 		    					newact.audioClip = act.audioClip;
 		    					newact.lastTimePlayed = act.lastTimePlayed;
-		    					// The resolved value here is then overwritten by the branch below,
-		    					// so in this case only a literal "src" object is rebound to the
-		    					// source.
 		    					newact.obj = findGameObjectByName(act.obj, src, null);
 		    					if(act.obj != null && act.obj.name == "src"){
 		    						newact.obj = src;
-		    					}else{
-		    						newact.obj = act.obj;
 		    					}
 		    					
 		    					newact.value = act.value;
@@ -447,8 +442,8 @@ public class DaD : MonoBehaviour
     	}
     	else if(findObject.name.StartsWith("dst_")){
     		// When destation is null, as it is for rules without a destination, a "dst_" name
-    		// throws here.
-    		return GameObject.Find(destation.name + "_" + findObject.name.Replace("dst_", string.Empty));
+    		// resolves to nothing.
+    		return destation == null ? null : GameObject.Find(destation.name + "_" + findObject.name.Replace("dst_", string.Empty));
     	}
     	else if(findObject.name == "src"){
     		return source;
@@ -742,7 +737,7 @@ public class DaD : MonoBehaviour
                     {
                         foreach (DaDAction act in beh.stateTo)
                         {
-                            setState(act.obj, act.actionType, act.value, null);
+                            setState(act.obj, act.actionType, act.value, obj);
                             if (act.audioClip != null)
                             {
                                 Camera.main.GetComponent<AudioSource>().PlayOneShot(act.audioClip);
@@ -770,7 +765,7 @@ public class DaD : MonoBehaviour
         return state.state;
     }
     /// <summary>
-    /// COPY copies the state of src, and src is null for click actions.
+    /// COPY copies the state of src, which is the clicked object for click actions.
     /// </summary>
     void setState(GameObject obj , DadActionType type, int value, GameObject src){
     	if (obj == null) return;

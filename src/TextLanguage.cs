@@ -443,8 +443,8 @@ public class TextLanguage : MonoBehaviour
 			GUI.skin.box.alignment = TextAnchor.MiddleCenter; 
 
 			
-			float widtha=Screen.width/Screen.currentResolution.width;
-			float heighta=Screen.height/Screen.currentResolution.height;
+			float widtha=(float)Screen.width/Screen.currentResolution.width;
+			float heighta=(float)Screen.height/Screen.currentResolution.height;
 			
 			// This scales every following GUI call in this pass by widtha and heighta, including
 			// the full-screen box below.

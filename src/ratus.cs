@@ -22,8 +22,8 @@ public class ratus : MonoBehaviour {
 		GUI.skin.button.fontSize    = (int)(0.055f * Screen.height);
 		GUI.skin.button.alignment   = TextAnchor.MiddleCenter; 
 		
-	    float x = Screen.width  / Screen.currentResolution.width;
-	    float y = Screen.height / Screen.currentResolution.height;
+	    float x = (float)Screen.width  / Screen.currentResolution.width;
+	    float y = (float)Screen.height / Screen.currentResolution.height;
 		// The scale is built from the screen-to-resolution ratio on both axes, with z left at 1.
 		GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3  (x, y , 1));
 		

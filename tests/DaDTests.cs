@@ -133,11 +133,15 @@ public class DaDTests
 		complex.stateTo = new[] {
 			act(new GameObject("src"), DadActionType.SET, 2), act(new GameObject("dst"), DadActionType.ADD, 1),
 			act(new GameObject("src_ogon"), DadActionType.SET, 7), act(new GameObject("dst_ogon"), DadActionType.SET, 8) };
-		start(new DaDElement[0], new[] { complex });
+		GameObject c = Level.Thing("c", 0, 4), cTail = Level.Thing("c_ogon", 0, -4, 0);
+		DaDElementComplex click = new DaDElementComplex { dragType = DadDragType.CLICK, source = new[] { c }, destation = new GameObject[0], myStateFrom = 1, myStateTo = 1 };
+		click.stateTo = new[] { act(new GameObject("src_ogon"), DadActionType.SET, 3) };
+		start(new DaDElement[0], new[] { complex, click });
 
 		Level.Trace(-3, 2, 3, -2);
 		Level.Trace(-3, -2, 3, 2);
-		Assert.Equal(new[] { 2, 2, 1, 1, 7, 8 }, Array.ConvertAll(new[] { sources[0], sources[1], destinations[0], destinations[1], tail, dstTail }, Level.State));
+		Level.Tap(0, 4);
+		Assert.Equal(new[] { 2, 2, 1, 1, 7, 8, 3 }, Array.ConvertAll(new[] { sources[0], sources[1], destinations[0], destinations[1], tail, dstTail, cTail }, Level.State));
 	}
 
 	[Fact]

@@ -14,6 +14,7 @@ static class Level
 	public static void Load(string name)
 	{
 		Application.LoadLevel(name);
+		Screen.SetResolution(1280, 720, true);
 		PlayerPrefs.DeleteAll();
 		Input.SetMouse(new Vector3(0, 0, 0), false);
 		Frames(1);

@@ -77,4 +77,15 @@ public class MenuTests
 		Level.ClickScreen(new Vector3(640, 720 - 450, 0));
 		Assert.Equal("scene_menu2", Application.loadedLevelName);
 	}
+
+	[Fact]
+	public void InAWindowHalfTheDisplaysSizeTheBackButtonStillWorks()
+	{
+		Level.Load("scene_rateus");
+		Screen.SetResolution(640, 360, false);
+		new GameObject("rate").AddComponent<ratus>();
+		// At half scale the lower button spans window rows 97 to 127 from the top.
+		Level.ClickScreen(new Vector3(100, 360 - 110, 0));
+		Assert.Equal("scene_menu2", Application.loadedLevelName);
+	}
 }

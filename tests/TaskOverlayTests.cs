@@ -46,4 +46,13 @@ public class TaskOverlayTests
 		Assert.Equal(new[] { "\n " }, GUI.drawnLabels);
 		Assert.Empty(Level.audio.playing);
 	}
+
+	[Fact]
+	public void InAWindowHalfTheDisplaysSizeTheTaskStillShows()
+	{
+		loadWithOverlay("en");
+		Screen.SetResolution(640, 360, false);
+		Level.Frames(1);
+		Assert.Single(GUI.drawnLabels);
+	}
 }

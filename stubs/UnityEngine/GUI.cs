@@ -28,7 +28,8 @@ namespace UnityEngine
 		public static readonly GUISkin skin = new GUISkin();
 
 		/// <summary>
-		/// The labels of the boxes and buttons drawn in the last GUI pass, in order.
+		/// The labels of the boxes and buttons seen in the last GUI pass, in order. One drawn at
+		/// zero scale covers no pixel and is not seen.
 		/// </summary>
 		public static readonly List<string> drawnLabels = new List<string>();
 
@@ -36,7 +37,7 @@ namespace UnityEngine
 
 		public static void Box(Rect position, string text)
 		{
-			drawnLabels.Add(text);
+			draw(position, text);
 		}
 
 		/// <summary>
@@ -44,10 +45,18 @@ namespace UnityEngine
 		/// </summary>
 		public static bool Button(Rect position, string text)
 		{
-			drawnLabels.Add(text);
+			draw(position, text);
 			Vector3 mouse = Input.mousePosition;
 			Vector2 point = new Vector2((mouse.x - matrix.translation.x) / matrix.scale.x, (Screen.height - mouse.y - matrix.translation.y) / matrix.scale.y);
 			return Input.mouseReleased && position.Contains(point);
+		}
+
+		static void draw(Rect position, string text)
+		{
+			if (position.width * matrix.scale.x > 0 && position.height * matrix.scale.y > 0)
+			{
+				drawnLabels.Add(text);
+			}
 		}
 	}
 }

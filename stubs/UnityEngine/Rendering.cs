@@ -5,14 +5,23 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+	/// <summary>
+	/// The display is 1280x720; the window fills it unless SetResolution makes it smaller.
+	/// </summary>
 	public static class Screen
 	{
-		public static int width { get { return 1280; } }
-		public static int height { get { return 720; } }
+		public static int width { get; private set; } = 1280;
+		public static int height { get; private set; } = 720;
 
 		public static Resolution currentResolution
 		{
-			get { return new Resolution { width = width, height = height }; }
+			get { return new Resolution { width = 1280, height = 720 }; }
+		}
+
+		public static void SetResolution(int width, int height, bool fullscreen)
+		{
+			Screen.width = width;
+			Screen.height = height;
 		}
 	}
 
