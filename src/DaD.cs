@@ -365,9 +365,6 @@ public class DaD : MonoBehaviour
 		    					newact.audioClip = act.audioClip;
 		    					newact.lastTimePlayed = act.lastTimePlayed;
 		    					newact.obj = findGameObjectByName(act.obj, src, null);
-		    					if(act.obj != null && act.obj.name == "src"){
-		    						newact.obj = src;
-		    					}
 		    					
 		    					newact.value = act.value;
 		    				}
