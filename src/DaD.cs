@@ -251,7 +251,7 @@ public class DaD : MonoBehaviour
         if (touched == null) return;
 
         print ("move 2 touched: " + touched.touchedObject.name);
-        Vector3 wantedPosition = Camera.main.ScreenToWorldPoint((Vector3)position);
+        Vector3 wantedPosition = Camera.main.ScreenToWorldPoint(position);
         wantedPosition.z = touched.touchedObject.transform.position.z;
         touched.touchedObject.transform.position = wantedPosition;
 
@@ -296,9 +296,6 @@ public class DaD : MonoBehaviour
         
 
         RaycastHit2D hit = hitObject(position);
-        // The ray and pos values are computed here but never read later in this method.
-        Ray ray =Camera.main.ScreenPointToRay((Vector3)position);
-        Vector2 pos =  new Vector2(ray.origin.x, ray.origin.y);
 
         if (hit && hit.transform != null && hit.transform.gameObject != null)
         {
@@ -548,8 +545,6 @@ public class DaD : MonoBehaviour
 
 	void Update ()
     {
-        Camera myCam = Camera.main;
-        
         // Input is ignored for two seconds after Start, so a touch that began during loading
         // starts nothing.
         if (Time.time <= czas + 2f) return;
@@ -690,7 +685,7 @@ public class DaD : MonoBehaviour
 
 	                            // When the cooldown blocks the rule, moveTime is left unreduced,
 	                            // so the rule fires as soon as the cooldown ends.
-	                            if (beh.nextBehaviourTime > Time.time) continue; ;
+	                            if (beh.nextBehaviourTime > Time.time) continue;
 	                            beh.nextBehaviourTime = Time.time + beh.waittime;
 	                            foreach (DaDAction act in beh.stateTo)
 	                            {
@@ -833,7 +828,7 @@ public class DaD : MonoBehaviour
                     if ((beh.myStateFrom <= state && beh.myStateTo >= state) ||
                         inArray(beh.myStateIn, state)
                         )
-                        return (true);
+                        return true;
                 }
             }
         }
@@ -843,7 +838,7 @@ public class DaD : MonoBehaviour
 
         RaycastHit2D hitObject(Vector2 position)
         {
-            Ray ray =Camera.main.ScreenPointToRay((Vector3)position);
+            Ray ray =Camera.main.ScreenPointToRay(position);
             // A short diagonal linecast from (-0.3,-0.3) to (+0.3,+0.3) around the touch point in
             // world units gives a tap some tolerance. Only colliders on touchInputMask are hit.
             Vector2 posa =  new Vector2(ray.origin.x-0.3f, ray.origin.y-0.3f);

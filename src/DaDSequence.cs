@@ -84,7 +84,7 @@ public class DaDSequence : MonoBehaviour
 				// The modulo wraps past the last object to index 0, which makes the first object
 				// the final target.
 				nextActiveIndex = (nextActiveIndex+1)%objects.Length;
-				nextActiveElement = (GameObject)objects.GetValue(nextActiveIndex);
+				nextActiveElement = objects[nextActiveIndex];
 				if(newStateAsRed==true)
 				{
 					nextActiveElement.GetComponent<Renderer>().material.SetColor("_Color", Color.red);
@@ -116,7 +116,7 @@ public class DaDSequence : MonoBehaviour
 					}								
 				}
 				nextActiveIndex = (nextActiveIndex+1)%objects.Length;
-				nextActiveElement = (GameObject)objects.GetValue(nextActiveIndex);
+				nextActiveElement = objects[nextActiveIndex];
 				if(newStateAsRed==true)
 				{
 					nextActiveElement.GetComponent<Renderer>().material.SetColor("_Color", Color.red);
@@ -175,14 +175,14 @@ public class DaDSequence : MonoBehaviour
 		{
 			// A lifted finger restarts the trace from the first object.
 			nextActiveIndex = 0;
-			nextActiveElement = (GameObject)objects.GetValue(nextActiveIndex);
+			nextActiveElement = objects[nextActiveIndex];
 		}
 	}
 	
 	void Start ()
 	{
 		nextActiveIndex = 0;
-		nextActiveElement = (GameObject)objects.GetValue(nextActiveIndex);
+		nextActiveElement = objects[nextActiveIndex];
 	}
 	
 	protected void DTouchStart (Vector2 position, int fingerID) 
@@ -287,7 +287,6 @@ public class DaDSequence : MonoBehaviour
 	
 	void Update () 
 	{
-		Camera myCam = Camera.main;	
         if ( Input.touchCount > 0) 
         {
             foreach ( Touch touch in Input.touches ) 

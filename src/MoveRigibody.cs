@@ -102,9 +102,9 @@ public class MoveRigibody : MonoBehaviour
 
 		// The body follows only while the finger is within one world unit of it. A faster finger
 		// leaves it behind until the finger comes back close.
-		if(Vector2.Distance(this.GetComponent<Rigidbody2D>().position, (Vector2)worldPosition)<1)
+		if(Vector2.Distance(this.GetComponent<Rigidbody2D>().position, worldPosition)<1)
 		{
-			this.GetComponent<Rigidbody2D>().MovePosition((Vector2)worldPosition);
+			this.GetComponent<Rigidbody2D>().MovePosition(worldPosition);
 			
 			print("touch move3");
 		}

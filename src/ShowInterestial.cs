@@ -12,10 +12,8 @@ public class ShowInterestial : MonoBehaviour
 	static ShowInterestial()
 	{
 		firstTime=true;
-		DateTime now = DateTime.Now;
-		// This works out to about now minus five minutes, so the first ad can appear five minutes
-		// after start.
-		lastTime = now.Subtract(DateTime.Now.AddMinutes(5).Subtract(DateTime.Now));
+		// Five minutes before now, so the first ad can appear five minutes after start.
+		lastTime = DateTime.Now.AddMinutes(-5);
 	}
 	
 	// Use this for initialization

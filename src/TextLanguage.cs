@@ -278,8 +278,7 @@ public class TextLanguage : MonoBehaviour
 				string [] words=text.Split(' ');
 				string res=string.Empty;
 				int age=0;
-				int j=0;
-				for(j=0; j < words.Length; j++){
+				for(int j=0; j < words.Length; j++){
 						// The first word of a line is always placed, even when it alone exceeds
 						// maxlength. This keeps the loop from emitting empty lines.
 						if(age==0 || age+words[j].Length <= maxlength){
@@ -315,8 +314,7 @@ public class TextLanguage : MonoBehaviour
 	public void initGui(){
 		// Requires Start to have found "biale" first. ga is null before that.
 		ga.SetActive(true);
-		GUIText gui;
-		gui = (GUIText)GetComponent ("GUIText");
+		GUIText gui = (GUIText)GetComponent ("GUIText");
 		// Without a GUIText the overlay setup stops here. No text is loaded and no audio plays.
 		if (gui == null) {return;}
 		gui.text = string.Empty;
@@ -348,12 +346,10 @@ public class TextLanguage : MonoBehaviour
 	/// deactivates "biale". Update stops processing once the GUIText is disabled.
 	/// </summary>
 	GUIText HideBiale(){
-				AudioClip clip = LanguagePackSingleton.findClip(getCurrentLanguage(),Application.loadedLevelName);
 				// Stop cuts off every sound on the main camera's AudioSource, not just the task
 				// clip.
 				Camera.main.GetComponent<AudioSource>().Stop();
-				GUIText gui;
-				gui = (GUIText)GetComponent ("GUIText");
+				GUIText gui = (GUIText)GetComponent ("GUIText");
 				gui.enabled = false;
 		
 				// This is looked up again instead of using ga. If "biale" is already inactive,
@@ -378,8 +374,7 @@ public class TextLanguage : MonoBehaviour
 	/// The delay keeps the press that started the scene from dismissing the task right away.
 	/// </summary>
 	void Update () {	
-		GUIText gui;
-		gui = (GUIText)GetComponent ("GUIText");
+		GUIText gui = (GUIText)GetComponent ("GUIText");
 		// A disabled GUIText marks the overlay as closed. All input handling stops until initGui
 		// enables it again.
 		if (gui == null || !gui.enabled) {return;}
