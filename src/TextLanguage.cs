@@ -10,7 +10,7 @@ public class TextLanguage : MonoBehaviour
 {
 	private float starttime;
 	private float finishTime;
-	private GameObject ga;
+	private GameObject biale;
 	/// <summary>
 	/// Maps a scene name to its task text for the current language only. It is rebuilt on every
 	/// initGui call, so switching language needs only another initGui.
@@ -27,8 +27,8 @@ public class TextLanguage : MonoBehaviour
 
 	/// <summary>
 	/// Fills translations for the language stored in PlayerPrefs. Keys must equal scene names
-	/// exactly, because pl looks them up with Application.loadedLevelName. An unknown or unset
-	/// language code adds no keys, and the box then shows no task text.
+	/// exactly, because taskText looks them up with Application.loadedLevelName. An unknown or
+	/// unset language code adds no keys, and the box then shows no task text.
 	/// </summary>
 	void inittexts(){
 		// Clearing first is required because Dictionary.Add throws on a duplicate key, and initGui
@@ -277,29 +277,29 @@ public class TextLanguage : MonoBehaviour
 	string multiline(string text, int maxlength){
 				string [] words=text.Split(' ');
 				string res=string.Empty;
-				int age=0;
+				int lineLength=0;
 				for(int j=0; j < words.Length; j++){
 						// The first word of a line is always placed, even when it alone exceeds
 						// maxlength. This keeps the loop from emitting empty lines.
-						if(age==0 || age+words[j].Length <= maxlength){
+						if(lineLength==0 || lineLength+words[j].Length <= maxlength){
 							// A short word (3 characters or fewer) is pushed to the next line when
 							// it and the word after it would not both fit. Short words then stay
-							// with the word that follows them. Example with maxlength 29: age 22,
-							// "do" then "parents" gives 22+2+7=31, which is over 29, so "do"
-							// starts a new line. At age 20 the sum is 29, so "do" stays on the
-							// current line.
-							if( age != 0 && words[j].Length <= 3 && j+1<words.Length &&age+words[j].Length+words[j+1].Length > maxlength){
+							// with the word that follows them. Example with maxlength 29:
+							// lineLength 22, "do" then "parents" gives 22+2+7=31, which is over
+							// 29, so "do" starts a new line. At lineLength 20 the sum is 29, so
+							// "do" stays on the current line.
+							if( lineLength != 0 && words[j].Length <= 3 && j+1<words.Length &&lineLength+words[j].Length+words[j+1].Length > maxlength){
 									res+="\n"+words[j]+" ";
-									age=words[j].Length;
+									lineLength=words[j].Length;
 							}else{
 									res+=words[j]+" ";
-									age+=words[j].Length;
+									lineLength+=words[j].Length;
 							}
 						}else{
-							// The word does not fit, so it starts a new line and age restarts at
-							// its length.
+							// The word does not fit, so it starts a new line and lineLength
+							// restarts at its length.
 							res+="\n"+words[j]+" ";
-							age=words[j].Length;
+							lineLength=words[j].Length;
 						}
 				}
 				// An empty input splits into one empty word, so the result is a single space, not
@@ -312,8 +312,8 @@ public class TextLanguage : MonoBehaviour
 	/// which clicks and taps are ignored.
 	/// </summary>
 	public void initGui(){
-		// Requires Start to have found "biale" first. ga is null before that.
-		ga.SetActive(true);
+		// Requires Start to have found "biale" first. The field is null before that.
+		biale.SetActive(true);
 		GUIText gui = (GUIText)GetComponent ("GUIText");
 		// Without a GUIText the overlay setup stops here. No text is loaded and no audio plays.
 		if (gui == null) {return;}
@@ -336,8 +336,8 @@ public class TextLanguage : MonoBehaviour
 
 	void Start () {
 		// GameObject.Find only finds active objects. "biale" must be active when the scene loads,
-		// or ga stays null.
-		ga = GameObject.Find ("biale");
+		// or the field stays null.
+		biale = GameObject.Find ("biale");
 		initGui ();
 	}
 
@@ -352,11 +352,11 @@ public class TextLanguage : MonoBehaviour
 				GUIText gui = (GUIText)GetComponent ("GUIText");
 				gui.enabled = false;
 		
-				// This is looked up again instead of using ga. If "biale" is already inactive,
+				// This is looked up again instead of using the field. If "biale" is already inactive,
 				// Find returns null, and the null check skips it.
-				GameObject glo = GameObject.Find("biale");
-				if (glo != null) {
-					glo.SetActive(false);
+				GameObject activeBiale = GameObject.Find("biale");
+				if (activeBiale != null) {
+					activeBiale.SetActive(false);
 				}
 
 				// guivisible is cleared only inside this branch. OnGUI stops drawing the box only
@@ -415,7 +415,7 @@ public class TextLanguage : MonoBehaviour
 	/// Looks up the current scene's text and wraps it at 29 characters. A missing key falls back to
 	/// the empty string, and the result is then a single space.
 	/// </summary>
-	string pl(string scene){
+	string taskText(string scene){
 		string res=string.Empty;
 		// TryGetValue alone would give the same result here. On a miss it sets res to null, which
 		// multiline cannot split, so the ContainsKey check keeps res as the empty string.
@@ -438,15 +438,15 @@ public class TextLanguage : MonoBehaviour
 			GUI.skin.box.alignment = TextAnchor.MiddleCenter; 
 
 			
-			float widtha=(float)Screen.width/Screen.currentResolution.width;
-			float heighta=(float)Screen.height/Screen.currentResolution.height;
+			float widthScale=(float)Screen.width/Screen.currentResolution.width;
+			float heightScale=(float)Screen.height/Screen.currentResolution.height;
 			
-			// This scales every following GUI call in this pass by widtha and heighta, including
-			// the full-screen box below.
-			GUI.matrix = Matrix4x4.TRS (new Vector3 (0, 0, 0), Quaternion.identity, new Vector3 (widtha, heighta, 1));
+			// This scales every following GUI call in this pass by widthScale and heightScale,
+			// including the full-screen box below.
+			GUI.matrix = Matrix4x4.TRS (new Vector3 (0, 0, 0), Quaternion.identity, new Vector3 (widthScale, heightScale, 1));
 			
 			// The leading "\n" pushes the wrapped text down one line inside the centred box.
-			GUI.Box (new Rect (0, 0, Screen.width, Screen.height), "\n"+pl (Application.loadedLevelName));
+			GUI.Box (new Rect (0, 0, Screen.width, Screen.height), "\n"+taskText (Application.loadedLevelName));
 		}
 	}
 }

@@ -5,13 +5,13 @@ using UnityEngine;
 /// </summary>
 public class showinfo : MonoBehaviour {
 
-	GameObject g;
+	GameObject biale;
 
 	// Use this for initialization
 	void Start () {
 
 		// Looked up once at start, so an object created later is not found.
-		g = GameObject.Find("biale");
+		biale = GameObject.Find("biale");
 	}
 	
 	// Update is called once per frame
@@ -21,10 +21,10 @@ public class showinfo : MonoBehaviour {
 
 	public void OnTouchExit() {
 		print(gameObject.name + " :ontouchexit");
-		if(g != null) {
+		if(biale != null) {
 			// Assumes "biale" carries a TextLanguage component.
-			TextLanguage b = g.GetComponent("TextLanguage") as TextLanguage;
-			b.initGui ();
+			TextLanguage textLanguage = biale.GetComponent("TextLanguage") as TextLanguage;
+			textLanguage.initGui ();
 			
 		}
 	}
@@ -32,11 +32,11 @@ public class showinfo : MonoBehaviour {
 	public void OnMouseDown() {
 		print(gameObject.name + " :onmousedown");
 		print("1");
-		if(g != null) {
+		if(biale != null) {
 			print("1.2");
-			TextLanguage b = g.GetComponent("TextLanguage") as TextLanguage;
+			TextLanguage textLanguage = biale.GetComponent("TextLanguage") as TextLanguage;
 			print("2");
-			b.initGui ();
+			textLanguage.initGui ();
 			
 		}
 	}
