@@ -50,33 +50,33 @@ using UnityEngine;
                     // Clearing here rearms the timer, so a source that stays in range fires again
                     // every seconds, e.g. every 2 s.
                     finishTime = 0;
-                    foreach (DaDAction dada in actions)
+                    foreach (DaDAction action in actions)
                     {
-                        setState(dada.obj, dada.actionType, dada.value);
+                        setState(action.obj, action.actionType, action.value);
                         // Names shorter than three characters are skipped; a null name throws here
                         // before the null check inside setAnimatorParam.
-                        if (dada.animatorParam.Length > 2)
+                        if (action.animatorParam.Length > 2)
                         {
-                            setAnimatorParam(dada);
+                            setAnimatorParam(action);
                         }
                     }
 
-                    foreach (DaDAction dada in actions)
+                    foreach (DaDAction action in actions)
                     {
-                        if (dada.audioClip != null)
+                        if (action.audioClip != null)
                         {
-                            print(dada.audioClip.name);
-                            print("played : " + dada.lastTimePlayed + dada.audioClip.length + "   " + Time.time);
+                            print(action.audioClip.name);
+                            print("played : " + action.lastTimePlayed + action.audioClip.length + "   " + Time.time);
 
                         }
-                        if (dada.audioClip != null)
+                        if (action.audioClip != null)
                         {
                             // A clip is not restarted while its previous play would still be
                             // running; zero marks a clip never played.
-                            if (dada.lastTimePlayed + dada.audioClip.length < Time.time || dada.lastTimePlayed == 0)
+                            if (action.lastTimePlayed + action.audioClip.length < Time.time || action.lastTimePlayed == 0)
                             {
-                                dada.lastTimePlayed = Time.time;
-                                Camera.main.GetComponent<AudioSource>().PlayOneShot(dada.audioClip);
+                                action.lastTimePlayed = Time.time;
+                                Camera.main.GetComponent<AudioSource>().PlayOneShot(action.audioClip);
                                 print("audio");
                             }
                         }
@@ -101,25 +101,25 @@ using UnityEngine;
             }
             // Only integer parameters are handled; other action types leave the Animator
             // unchanged.
-            Animator myAn = (Animator)dadaction.obj.GetComponent("Animator");
-            if (myAn != null)
+            Animator animator = (Animator)dadaction.obj.GetComponent("Animator");
+            if (animator != null)
             {
                 if (dadaction.animatorParamType == DadActionType.SET)
                 {
-                    myAn.SetInteger(dadaction.animatorParam, dadaction.animatorValue);
+                    animator.SetInteger(dadaction.animatorParam, dadaction.animatorValue);
                 }
                 else if (dadaction.animatorParamType == DadActionType.ADD)
                 {
-                    int cur = myAn.GetInteger(dadaction.animatorParam);
+                    int cur = animator.GetInteger(dadaction.animatorParam);
                     cur += dadaction.animatorValue;
-                    myAn.SetInteger(dadaction.animatorParam, cur);
+                    animator.SetInteger(dadaction.animatorParam, cur);
 
                 }
                 else if (dadaction.animatorParamType == DadActionType.DECREASE)
                 {
-                    int cur = myAn.GetInteger(dadaction.animatorParam);
+                    int cur = animator.GetInteger(dadaction.animatorParam);
                     cur -= dadaction.animatorValue;
-                    myAn.SetInteger(dadaction.animatorParam, cur);
+                    animator.SetInteger(dadaction.animatorParam, cur);
 
                 }
             }

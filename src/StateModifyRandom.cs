@@ -42,22 +42,22 @@ using UnityEngine;
                 if (finishTime == 0)
                 {
                     finishTime = Time.time + seconds;
-                    foreach (DaDAction dada in actions)
+                    foreach (DaDAction action in actions)
                     {
-                        if (dada.audioClip != null)
+                        if (action.audioClip != null)
                         {
-                            print(dada.audioClip.name);
-                            print("played : " + dada.lastTimePlayed + dada.audioClip.length + "   " + Time.time);
+                            print(action.audioClip.name);
+                            print("played : " + action.lastTimePlayed + action.audioClip.length + "   " + Time.time);
 
                         }
-                        if (dada.audioClip != null)
+                        if (action.audioClip != null)
                         {
                             // Clip play time is stored on the DaDAction itself, so it is shared by
                             // every set and scene object that uses that action.
-                            if (dada.lastTimePlayed + dada.audioClip.length < Time.time || dada.lastTimePlayed == 0)
+                            if (action.lastTimePlayed + action.audioClip.length < Time.time || action.lastTimePlayed == 0)
                             {
-                                dada.lastTimePlayed = Time.time;
-                                Camera.main.GetComponent<AudioSource>().PlayOneShot(dada.audioClip);
+                                action.lastTimePlayed = Time.time;
+                                Camera.main.GetComponent<AudioSource>().PlayOneShot(action.audioClip);
                                 print("audio");
                             }
                         }
@@ -70,14 +70,14 @@ using UnityEngine;
                 {
 
                     finishTime = 0;
-                    foreach (DaDAction dada in actions)
+                    foreach (DaDAction action in actions)
                     {
-                        setState(dada.obj, dada.actionType, dada.value);
+                        setState(action.obj, action.actionType, action.value);
                         // Same length rule as setAnimatorParam, which a null name never reaches
                         // because Length throws first.
-                        if (dada.animatorParam.Length > 2)
+                        if (action.animatorParam.Length > 2)
                         {
-                            setAnimatorParam(dada);
+                            setAnimatorParam(action);
                         }
                     }
                     //select next action
@@ -104,25 +104,25 @@ using UnityEngine;
             {
                 return;
             }
-            Animator myAn = (Animator)dadaction.obj.GetComponent("Animator");
-            if (myAn != null)
+            Animator animator = (Animator)dadaction.obj.GetComponent("Animator");
+            if (animator != null)
             {
                 if (dadaction.animatorParamType == DadActionType.SET)
                 {
-                    myAn.SetInteger(dadaction.animatorParam, dadaction.animatorValue);
+                    animator.SetInteger(dadaction.animatorParam, dadaction.animatorValue);
                 }
                 else if (dadaction.animatorParamType == DadActionType.ADD)
                 {
-                    int cur = myAn.GetInteger(dadaction.animatorParam);
+                    int cur = animator.GetInteger(dadaction.animatorParam);
                     cur += dadaction.animatorValue;
-                    myAn.SetInteger(dadaction.animatorParam, cur);
+                    animator.SetInteger(dadaction.animatorParam, cur);
 
                 }
                 else if (dadaction.animatorParamType == DadActionType.DECREASE)
                 {
-                    int cur = myAn.GetInteger(dadaction.animatorParam);
+                    int cur = animator.GetInteger(dadaction.animatorParam);
                     cur -= dadaction.animatorValue;
-                    myAn.SetInteger(dadaction.animatorParam, cur);
+                    animator.SetInteger(dadaction.animatorParam, cur);
 
                 }
             }
