@@ -181,7 +181,7 @@ public class DaD : MonoBehaviour
     Hashtable hashtable = new Hashtable();
 
 
-    float czas;
+    float startTime;
     protected void DTouchStart(Vector2 position, int fingerID)
     {
     	RaycastHit2D hit = hitObject(position);
@@ -314,7 +314,7 @@ public class DaD : MonoBehaviour
 
     void Start()
     {
-        czas = Time.time;
+        startTime = Time.time;
         unpackComplex();
         unpackPairs();
     }
@@ -547,7 +547,7 @@ public class DaD : MonoBehaviour
     {
         // Input is ignored for two seconds after Start, so a touch that began during loading
         // starts nothing.
-        if (Time.time <= czas + 2f) return;
+        if (Time.time <= startTime + 2f) return;
 
         if (Input.touchCount > 0)
         {
@@ -841,10 +841,10 @@ public class DaD : MonoBehaviour
             Ray ray =Camera.main.ScreenPointToRay(position);
             // A short diagonal linecast from (-0.3,-0.3) to (+0.3,+0.3) around the touch point in
             // world units gives a tap some tolerance. Only colliders on touchInputMask are hit.
-            Vector2 posa =  new Vector2(ray.origin.x-0.3f, ray.origin.y-0.3f);
-            Vector2 posb =  new Vector2(ray.origin.x+0.3f, ray.origin.y+0.3f);
+            Vector2 start =  new Vector2(ray.origin.x-0.3f, ray.origin.y-0.3f);
+            Vector2 end =  new Vector2(ray.origin.x+0.3f, ray.origin.y+0.3f);
 
-            return Physics2D.Linecast(posa, posb, touchInputMask);
+            return Physics2D.Linecast(start, end, touchInputMask);
         }
         void setEnabled(GameObject obj, bool value){
         	BoxCollider2D boxc2d = (BoxCollider2D)obj.GetComponent("BoxCollider2D");

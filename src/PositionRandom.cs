@@ -16,18 +16,18 @@ public class PositionRandom : MonoBehaviour
 	/// </summary>
 	void Start ()
 	{
-		ArrayList pos = new ArrayList();
+		ArrayList freeSlots = new ArrayList();
 		foreach (GameObject go in positions)
 		{
-			pos.Add(go);
+			freeSlots.Add(go);
 		}
 		
 		foreach (GameObject go in objects)
 		{
-			int i = UnityEngine.Random.Range(0, pos.Count);
-			GameObject ago = (GameObject)pos[i];
-			go.transform.position = ago.transform.position;
-			pos.Remove(ago);
+			int i = UnityEngine.Random.Range(0, freeSlots.Count);
+			GameObject slot = (GameObject)freeSlots[i];
+			go.transform.position = slot.transform.position;
+			freeSlots.Remove(slot);
 		}
 	}
 	

@@ -70,9 +70,9 @@ public class RandomStates : MonoBehaviour
 		DaDTools.setState(objToActivate.gameObject, objToActivate.activeState);
 	}
 	
-	void Deactivate(RandomObject objToActivate)
+	void Deactivate(RandomObject objToDeactivate)
 	{
-		DaDTools.setState(objToActivate.gameObject, objToActivate.deactiveState);
+		DaDTools.setState(objToDeactivate.gameObject, objToDeactivate.deactiveState);
 	}
 	
 	void Update ()
